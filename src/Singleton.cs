@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// With isPersistant, the first instance is kept across scenes and later copies are destroyed;
+/// otherwise the newest instance replaces the static reference.
+/// </summary>
+public class Singleton<Instance> : MonoBehaviour where Instance : Singleton<Instance> {
+
+	public static Instance instance;
+
+	public bool isPersistant;
+
+	public virtual void Awake()
+	{
+		if(isPersistant)
+		{
+			if (!instance) //To check if there is another instance of this object.
+			{
+				instance = this as Instance;
+			}
+			else
+			{
+				DestroyObject(gameObject);
+			}
+			// Runs on the duplicate too, though it is already queued for destruction.
+			DontDestroyOnLoad(gameObject);
+		}else
+			instance = this as Instance;
+	}
+}

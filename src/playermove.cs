@@ -1,0 +1,67 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves the ship to follow the pointer while the button is held.
+/// </summary>
+public class playermove : MonoBehaviour {
+
+    float dist;
+    Vector3 v3Offset;
+
+    Ray ray;
+    Vector2 v3Pos;
+    Plane plane;
+    Vector2 pos;
+
+  
+    Vector2 max;
+    Vector2 min;
+
+    bool dragmove = false;
+    float LastXpos = 0.0f;
+    float LastYpos = 0.0f;
+    Vector2 TempVector2 = new Vector2(0, 0);
+    // Use this for initialization
+    void Start() {		
+    }
+    void Update() {
+
+      
+        move();
+
+    }
+    void move()
+    {
+        #region MouseInput
+        if (Input.GetMouseButton(0))
+        {
+            ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            // The plane field is never set, so it is the default plane; dist is read whether or
+            // not the ray hits it.
+            plane.Raycast(ray, out dist);
+            v3Pos = ray.GetPoint(dist);
+            // Raises the target above the touch point so a finger does not hide the ship.
+            v3Pos.y += 1.6f;
+            TempVector2.x = (v3Pos.x - LastXpos) * 10;
+            TempVector2.y = (v3Pos.y - LastYpos) * 10;
+            // The position is set from the scaled distance to the last release point, not added to
+            // the current position.
+            pos = TempVector2 * 2 * Time.deltaTime;
+
+            transform.position = pos;
+        }
+
+        if (Input.GetMouseButtonDown(0))
+        {
+            ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+        }
+        if (Input.GetMouseButtonUp(0))
+        {
+            // The last pointer point becomes the origin for the next drag.
+            LastXpos = v3Pos.x;
+            LastYpos = v3Pos.y;
+        }
+        #endregion
+    }
+
+}
