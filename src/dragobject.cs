@@ -354,6 +354,33 @@ public class dragobject : MonoBehaviour
             }
         }
 
+        if (col.gameObject.tag == "star")
+        {
+            playerenter.points++;
+            health.star++;
+            PlayCoinCollectionSound();
+            enemyPool.Instance.addBackToPool("Stars", col.gameObject);
+        }
+        if (col.gameObject.tag == "bulletpower")
+        {
+            count++;
+            Startnow();
+            PlayPowerUpCollectionSound();
+            Destroy(col.gameObject);
+        }
+        if (col.gameObject.tag == "sheildpower")
+        {
+            Instantiate(sheild, transform.position, Quaternion.identity);
+            PlayPowerUpCollectionSound();
+            Destroy(col.gameObject);
+        }
+        if (col.gameObject.tag == "incbulletpowerup")
+        {
+            StartCoroutine("rocketgo");
+            PlayPowerUpCollectionSound();
+            Destroy(col.gameObject);
+        }
+
         // Checked after any trigger, including harmless ones. Death destroys the parent object, so
         // this object must have a parent.
         if (playerhealth <= 0)

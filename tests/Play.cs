@@ -1,0 +1,29 @@
+// What every test starts from: the engine stand-in is shared, so tests run one at a time, each
+// from cleared PlayerPrefs and a fresh boot of the host in the scene it needs.
+using System.Linq;
+using Host;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Play
+{
+    protected readonly Commands player = new Commands();
+
+    protected Play()
+    {
+        PlayerPrefs.UseFile(null);
+    }
+
+    protected string Start(string scene)
+    {
+        Game.Boot(scene);
+        return Do("");
+    }
+
+    protected string Do(params string[] lines) => string.Concat(lines.Select(player.Execute));
+
+    protected static GameObject Find(string name) => Engine.ActiveObjects().FirstOrDefault(g => g.name == name);
+    protected static int Count(string name) => Engine.ActiveObjects().Count(g => g.name == name);
+}
