@@ -34,6 +34,8 @@ namespace UnityEngine
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         static string pendingScene;
+        static int version, cachedVersion = -1;
+        static List<GameObject> active;
         static float fixedTime;
 
         public static string sceneName { get; private set; } = "";
@@ -64,10 +66,18 @@ namespace UnityEngine
         }
 
         /// <summary>A template kept outside the scene: it never runs, and Instantiate copies it into the scene.</summary>
-        public static GameObject Prefab(string name) => new GameObject(name) { prefab = true };
+        public static GameObject Prefab(string name)
+        {
+            var g = new GameObject(name) { prefab = true };
+            Changed();
+            return g;
+        }
+
+        internal static void Changed() => version++;
 
         internal static void Register(GameObject g)
         {
+            Changed();
             objects.Add(g);
             if (building) built.Add(g);
         }
@@ -78,12 +88,19 @@ namespace UnityEngine
             Logged?.Invoke(line);
         }
 
-        internal static IEnumerable<GameObject> SceneObjects() => objects.Where(g => g.inScene);
-
         internal static IEnumerable<GameObject> Subtree(GameObject g) =>
             new[] { g }.Concat(g.transform.children.ToList().SelectMany(c => Subtree(c.gameObject)));
 
-        public static IEnumerable<GameObject> ActiveObjects() => SceneObjects().Where(g => g.activeInHierarchy).ToList();
+        /// <summary>The scene's active objects, kept until something is made, moved, turned on or off, or removed.</summary>
+        public static List<GameObject> ActiveObjects()
+        {
+            if (cachedVersion != version)
+            {
+                active = objects.Where(g => g.inScene && g.activeInHierarchy).ToList();
+                cachedVersion = version;
+            }
+            return active;
+        }
 
         internal static void RequestScene(string name)
         {
@@ -141,7 +158,7 @@ namespace UnityEngine
         }
 
         static List<MonoBehaviour> Behaviours() =>
-            SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+            ActiveObjects().SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
 
         static bool Live(MonoBehaviour m) => !m.destroyed && m.enabled && m.gameObject.activeInHierarchy && m.gameObject.inScene;
 
@@ -172,6 +189,7 @@ namespace UnityEngine
 
         static void DestroyNow(GameObject g)
         {
+            Changed();
             foreach (var part in Subtree(g).ToList())
             {
                 part.destroyed = true;

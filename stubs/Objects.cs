@@ -55,7 +55,7 @@ namespace UnityEngine
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
 
         public static T[] FindObjectsOfType<T>() where T : Object =>
-            Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
+            Engine.ActiveObjects().SelectMany(g => g.components).OfType<T>().ToArray();
     }
 
     public sealed class GameObject : Object
@@ -87,12 +87,17 @@ namespace UnityEngine
             if (active == value) return;
             bool was = activeInHierarchy;
             active = value;
+            Engine.Changed();
             if (was == activeInHierarchy || !inScene || Engine.building) return;
-            foreach (var go in Engine.Subtree(this).Where(g => g.active))
+            foreach (var go in Turned(this))
                 foreach (var c in go.components.ToList())
                     if (value) Engine.Awaken(c);
                     else if (c is MonoBehaviour m) m.StopAllCoroutines();
         }
+
+        /// <summary>The object and those below it that follow it on or off: not those kept off themselves.</summary>
+        static IEnumerable<GameObject> Turned(GameObject g) =>
+            new[] { g }.Concat(g.transform.children.Where(c => c.gameObject.active).ToList().SelectMany(c => Turned(c.gameObject)));
 
         internal void Attach(Component c)
         {
@@ -120,7 +125,7 @@ namespace UnityEngine
         public static GameObject Find(string name)
         {
             var parts = name.Split('/');
-            return Engine.SceneObjects().FirstOrDefault(g => g.activeInHierarchy && PathEndsWith(g, parts));
+            return Engine.ActiveObjects().FirstOrDefault(g => PathEndsWith(g, parts));
         }
 
         static bool PathEndsWith(GameObject g, string[] parts)
@@ -134,7 +139,7 @@ namespace UnityEngine
         public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
         public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
         public static GameObject[] FindGameObjectsWithTag(string tag) =>
-            Engine.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+            Engine.ActiveObjects().Where(g => g.tag == tag).ToArray();
     }
 
     public class Component : Object
@@ -169,6 +174,7 @@ namespace UnityEngine
             set
             {
                 Vector3 world = position;
+                Engine.Changed();
                 parentTransform?.children.Remove(this);
                 parentTransform = value;
                 value?.children.Add(this);

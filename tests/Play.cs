@@ -3,6 +3,7 @@
 using System.Linq;
 using Host;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -26,4 +27,15 @@ public abstract class Play
 
     protected static GameObject Find(string name) => Engine.ActiveObjects().FirstOrDefault(g => g.name == name);
     protected static int Count(string name) => Engine.ActiveObjects().Count(g => g.name == name);
+    protected static T The<T>() where T : Object => Object.FindObjectOfType<T>();
+    protected static bool Usable(string button) => Find(button).GetComponent<Button>().interactable;
+
+    /// <summary>What the physics reports when something of that tag touches the target.</summary>
+    protected static GameObject Hit(GameObject target, string tag)
+    {
+        var shot = new GameObject("shot") { tag = tag };
+        shot.transform.position = new Vector3(100, 100);
+        Engine.Send(target, "OnTriggerEnter2D", shot.AddComponent<Collider2D>());
+        return shot;
+    }
 }
