@@ -23,6 +23,20 @@ public abstract class Play
         return Do("");
     }
 
+    /// <summary>A level played on the given difficulty, as level select leaves it.</summary>
+    protected string StartLevel(string scene, string difficulty = "easy")
+    {
+        PlayerPrefsManager.SetDifficulty(difficulty);
+        return Start(scene);
+    }
+
+    /// <summary>Lets the game run until the object shows, at most the given seconds.</summary>
+    protected GameObject WaitFor(string name, float seconds = 200)
+    {
+        for (float waited = 0; Find(name) == null && waited < seconds; waited += 0.5f) Do("wait 0.5");
+        return Find(name);
+    }
+
     protected string Do(params string[] lines) => string.Concat(lines.Select(player.Execute));
 
     protected static GameObject Find(string name) => Engine.ActiveObjects().FirstOrDefault(g => g.name == name);
