@@ -205,6 +205,14 @@ namespace Host
             UIButton("Back", canvas, select, "BackButton");
             select.levelNumber = Label("Level Number", canvas);
             select.loadingScreen = Make("Loading", canvas, active: false);
+            var prompt = Make("Rate Prompt", canvas);
+            foreach (var (name, rate) in new[] { ("Rate Us Now", true), ("Rate Us Later", false) })
+            {
+                var button = Sprite<Rateus>(name, prompt);
+                button.rate = rate;
+                button.later = !rate;
+                button.rateus = prompt;
+            }
             // The older sprite icons, unlocked by the saved "level".
             var locks = Enumerable.Range(2, 9).Select(i => Make("Icon Lock " + i, canvas)).ToArray();
             for (int i = 1; i <= 10; i++)

@@ -75,7 +75,7 @@ public class selectionarrows : MonoBehaviour
 
 
                     // Ship 1 is tracked under "shipBought1", ship 2 under "shipBought2", and ship
-                    // 3 under the bare key "shipBought".
+                    // 3 under "shipBought3".
                     if (PlayerPrefs.GetInt("shipBought1") == 0 && PlayerPrefs.GetInt("currentIndexNumber") == 1)
                     {
                         buyButton.SetActive(true);
@@ -91,7 +91,7 @@ public class selectionarrows : MonoBehaviour
                         selectBtn.SetActive(false);
 
                     }
-                    else if (PlayerPrefs.GetInt("shipBought") == 0 && PlayerPrefs.GetInt("currentIndexNumber") == 3)
+                    else if (PlayerPrefs.GetInt("shipBought3") == 0 && PlayerPrefs.GetInt("currentIndexNumber") == 3)
                     {
                         buyButton.SetActive(true);
                     currentIndex = PlayerPrefs.GetInt("currentIndexNumber");
@@ -99,7 +99,7 @@ public class selectionarrows : MonoBehaviour
                         selectBtn.SetActive(false);
 
                     }
-                    else if (PlayerPrefs.GetInt("shipBought") == 1)
+                    else if (PlayerPrefs.GetInt("shipBought3") == 1)
                     {
 
                     
@@ -200,7 +200,7 @@ public class selectionarrows : MonoBehaviour
 
         if (PlayerPrefs.GetInt("currentIndexNumber") == 3) //condition to if player has bought ship to go to screen to select 
         {
-            if (PlayerPrefs.GetInt("shipBought") == 1)
+            if (PlayerPrefs.GetInt("shipBought3") == 1)
             {
                 go = true;
             }
@@ -226,7 +226,7 @@ public class selectionarrows : MonoBehaviour
              }
         else if (buy == true && PlayerPrefs.GetFloat("point") >= 7500 && PlayerPrefs.GetInt("currentIndexNumber") == 3 && go == false)
         {
-            PlayerPrefs.SetInt("shipBought", 1);
+            PlayerPrefs.SetInt("shipBought3", 1);
             PlayerPrefs.SetFloat("point", (PlayerPrefs.GetFloat("point") - 7500));
             PlayerPrefs.SetString("playername",shipeNames[PlayerPrefs.GetInt("currentIndexNumber")]);
             
