@@ -109,10 +109,12 @@ namespace Host
         static string Show()
         {
             var objects = Engine.ActiveObjects().GroupBy(g => g.name).Select(g => g.Count() > 1 ? $"{g.Key} x{g.Count()}" : g.Key);
+            var ship = GameObject.FindWithTag("Player");
             var prefs = PlayerPrefs.All.Select(p => $"{p.Key}={Convert.ToString(p.Value, CultureInfo.InvariantCulture)}");
             return $"scene: {SceneManager.GetActiveScene().name}, {Time.unscaledTime:0.0} s played, time scale {Time.timeScale}\n"
                 + $"objects: {string.Join(", ", objects)}\n"
-                + $"points: {playerenter.points}, score: {playerenter.score}, enemies: {playerenter.enemy}, player health: {dragobject.playerhealth}\n"
+                + $"points: {playerenter.points}, score: {playerenter.score}, enemies: {playerenter.enemy}, player health: {dragobject.playerhealth}"
+                + (ship ? $", ship at {ship.transform.position}\n" : "\n")
                 + $"prefs: {string.Join(", ", prefs)}";
         }
     }

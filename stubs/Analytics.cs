@@ -5,19 +5,16 @@ using System.Linq;
 
 namespace UnityEngine.Analytics
 {
-    public enum AnalyticsResult { Ok }
-
     public static class Analytics
     {
         public static readonly List<(string name, IDictionary<string, object> values)> events = new List<(string, IDictionary<string, object>)>();
 
         static Analytics() => Engine.Resetting += events.Clear;
 
-        public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData)
+        public static void CustomEvent(string customEventName, IDictionary<string, object> eventData)
         {
             events.Add((customEventName, eventData));
             Debug.Log("analytics: " + customEventName + " " + string.Join(", ", eventData.Select(v => v.Key + "=" + v.Value)));
-            return AnalyticsResult.Ok;
         }
     }
 }

@@ -16,8 +16,6 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
         public static float time { get; internal set; }
         public static float unscaledTime { get; internal set; }
-        public static float realtimeSinceStartup => unscaledTime;
-        public static float fixedDeltaTime => Engine.FixedStep;
     }
 
     public static class Engine
@@ -46,7 +44,6 @@ namespace UnityEngine
         public static event Action Resetting;
 
         public static void AddScene(string name, Action build) => scenes[name] = build;
-        public static bool HasScene(string name) => scenes.ContainsKey(name);
 
         /// <summary>Removes every object and coroutine and sets time and input back, for a fresh start.</summary>
         public static void Reset()

@@ -9,7 +9,6 @@ namespace UnityEngine
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static Vector2 zero => new Vector2(0, 0);
-        public static Vector2 one => new Vector2(1, 1);
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
         public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
@@ -71,16 +70,6 @@ namespace UnityEngine
         {
             Quaternion r = q * new Quaternion(v.x, v.y, v.z, 0) * new Quaternion(-q.x, -q.y, -q.z, q.w);
             return new Vector3(r.x, r.y, r.z);
-        }
-
-        /// <summary>Only the z angle is read back: the game turns things in the screen's plane.</summary>
-        public Vector3 eulerAngles
-        {
-            get
-            {
-                float angle = (float)(Math.Atan2(2 * (w * z + x * y), 1 - 2 * (y * y + z * z)) * 180 / Math.PI);
-                return new Vector3(0, 0, angle < 0 ? angle + 360 : angle);
-            }
         }
     }
 

@@ -190,7 +190,7 @@ namespace UnityEngine
             set => local = parentTransform == null ? value : value - parentTransform.position;
         }
         public Quaternion rotation { get => localRotation; set => localRotation = value; }
-        public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
+        public Vector3 localEulerAngles { set => localRotation = Quaternion.Euler(value); }
         public Vector3 up => rotation * Vector3.up;
         public Vector3 forward => rotation * Vector3.forward;
 

@@ -79,7 +79,7 @@ namespace UnityEngine
     /// <summary>A box of the given size round the object's position.</summary>
     public class Collider2D : Behaviour
     {
-        public Vector2 size = Vector2.one;
+        public Vector2 size = new Vector2(1, 1);
         public Vector2 offset;
 
         internal bool Overlaps(Collider2D other)

@@ -95,7 +95,7 @@ public class PickupTests : Play
         Assert.Equal(10, Count("Gun 3(Clone)"));
         Do("wait 5");
         Assert.Equal(20, Count("Gun 3(Clone)"));
-        Assert.Contains(GameObject.FindGameObjectsWithTag("rocket"), r => r.transform.rotation.eulerAngles.z != 0);
+        Assert.Contains(GameObject.FindGameObjectsWithTag("rocket"), r => r.transform.rotation.z != 0);
     }
 
     [Fact]
