@@ -343,6 +343,7 @@ namespace Host
             bosses[10] = Boss(850, 1);
             bosses[10].name = "Final Boss";
             bosses[10].tag = "boss1";
+            // The challenge's bosses do not move, so they come in inside the screen.
             Make("Spawner", y: 5).AddComponent<challenge>().enemy1 = bosses;
         }
 

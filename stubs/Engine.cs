@@ -38,7 +38,6 @@ namespace UnityEngine
 
         public static string sceneName { get; private set; } = "";
         public static readonly List<string> log = new List<string>();
-        public static event Action<string> Logged;
         /// <summary>Runs once a frame after the scripts, with the frame's game time; the tweens use it.</summary>
         public static event Action<float> FrameEnd;
         public static event Action Resetting;
@@ -79,11 +78,7 @@ namespace UnityEngine
             if (building) built.Add(g);
         }
 
-        internal static void Log(string line)
-        {
-            log.Add(line);
-            Logged?.Invoke(line);
-        }
+        internal static void Log(string line) => log.Add(line);
 
         internal static IEnumerable<GameObject> Subtree(GameObject g) =>
             new[] { g }.Concat(g.transform.children.ToList().SelectMany(c => Subtree(c.gameObject)));
