@@ -67,8 +67,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         public Transform transform { get; }
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;

@@ -54,8 +54,10 @@ public class PauseTests : Play
         Do("wait 1");
         Assert.Equal("level1", Engine.sceneName);
         Assert.Equal(0, playerenter.points);
+        Assert.Equal("level1", Singleton<AdScript>.instance.levelName);
         Do("press Pause", "click Menu");
         Assert.Equal("menu", Engine.sceneName);
+        Assert.Equal("menu", Singleton<AdScript>.instance.levelName);
         Assert.Equal(1, Time.timeScale);
     }
 
