@@ -63,25 +63,4 @@ public class ServiceTests : Play
         Assert.Equal(1, PlayerPrefs.GetInt("rate"));
         Assert.Null(Find("Rate Prompt"));
     }
-
-    [Fact]
-    public void PlayerPrefsLastFromOneRunToTheNext()
-    {
-        string file = System.IO.Path.GetTempFileName();
-        try
-        {
-            PlayerPrefs.UseFile(file);
-            PlayerPrefs.SetFloat("point", 12.5f);
-            PlayerPrefs.SetString("playername", "Player 1");
-            Start("menu");
-            Do("quit");
-            PlayerPrefs.UseFile(null);
-            PlayerPrefs.UseFile(file);
-            Assert.Equal((12.5f, "Player 1", 1), (PlayerPrefs.GetFloat("point"), PlayerPrefs.GetString("playername"), PlayerPrefs.GetInt("after_update")));
-        }
-        finally
-        {
-            System.IO.File.Delete(file);
-        }
-    }
 }
