@@ -101,7 +101,6 @@ namespace Host
 
         static string Frame()
         {
-            Engine.DestroyDue();
             Engine.Frame();
             return null;
         }

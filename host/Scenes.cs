@@ -316,7 +316,7 @@ namespace Host
             Make("Enemy Pool").AddComponent<enemyPool>().prefabs = new[] { stars, explosion, enemyBullet, EnemyBullet("enemybullet 2") }.Concat(pools).ToArray();
             var wave = new GameObject[13];
             for (int i = 0; i < wave.Length; i++)
-                wave[i] = i == warningIndex[n - 1] ? Warning() : i == bossIndex[n - 1] ? Boss(40 + 10 * n, 3.67f) : Enemy("enemy " + i, 2 + i % 4, i % 3);
+                wave[i] = i == warningIndex[n - 1] ? Effect("Warning") : i == bossIndex[n - 1] ? Boss(40 + 10 * n, 3.67f) : Enemy("enemy " + i, 2 + i % 4, i % 3);
             if (n == 1) wave[7].AddComponent<circlemovement>();
             var spawnerType = Type.GetType((n == 1 ? "enemyspawn" : "enemyspawner" + n) + ", Game");
             var spawner = Make("Spawner", y: 9).AddComponent(spawnerType);
@@ -474,13 +474,6 @@ namespace Host
         static GameObject Effect(string name)
         {
             var g = Prefab(name);
-            g.AddComponent<destroywarning>();
-            return g;
-        }
-
-        static GameObject Warning()
-        {
-            var g = Prefab("Warning");
             g.AddComponent<destroywarning>();
             return g;
         }

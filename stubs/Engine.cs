@@ -159,7 +159,6 @@ namespace UnityEngine
         {
             Send(target, "OnMouseDown");
             Send(target, "OnMouseUp");
-            DestroyDue();
         }
 
         /// <summary>Calls a message such as OnApplicationPause on every script of the object.</summary>
@@ -169,7 +168,7 @@ namespace UnityEngine
                 if (!m.destroyed) Call(m, message, args);
         }
 
-        public static void DestroyDue()
+        static void DestroyDue()
         {
             foreach (var o in dying.Where(o => o.destroyAt <= Time.time).ToList())
             {

@@ -84,18 +84,15 @@ namespace UnityEngine
         {
             if (active == value) return;
             bool was = activeInHierarchy;
+            var wereOn = Engine.Subtree(this).Where(g => g.activeInHierarchy).ToList();
             active = value;
             Engine.Changed();
             if (was == activeInHierarchy || !inScene || Engine.building) return;
-            foreach (var go in Turned(this))
+            foreach (var go in value ? Engine.Subtree(this).Where(g => g.activeInHierarchy).ToList() : wereOn)
                 foreach (var c in go.components.ToList())
                     if (value) Engine.Awaken(c);
                     else if (c is MonoBehaviour m) m.StopAllCoroutines();
         }
-
-        /// <summary>The object and those below it that follow it on or off: not those kept off themselves.</summary>
-        static IEnumerable<GameObject> Turned(GameObject g) =>
-            new[] { g }.Concat(g.transform.children.Where(c => c.gameObject.active).ToList().SelectMany(c => Turned(c.gameObject)));
 
         internal void Attach(Component c)
         {
