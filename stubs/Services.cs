@@ -65,8 +65,8 @@ namespace UnityEngine
     public static class Application
     {
         public static string productName => "Space Shooter";
-        /// <summary>There is no network on these machines.</summary>
-        public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
+        /// <summary>The device stands as online, as the ad network's stand-in answers without one; a test may set NotReachable.</summary>
+        public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static string loadedLevelName => Engine.sceneName;
         public static void LoadLevel(string name) => SceneManagement.SceneManager.LoadScene(name);
         public static void OpenURL(string url) => Debug.Log("open URL: " + url);

@@ -48,14 +48,14 @@ public class PauseTests : Play
         StartLevel("level1");
         Do("wait 1");
         playerenter.points = 7;
-        Do("press Pause", "click Replay");
+        Assert.Contains("ads: showing video", Do("press Pause", "click Replay"));
         Assert.Equal(7, PlayerPrefsManager.GetPlayerPoints());
         Assert.Equal(1, Time.timeScale);
         Do("wait 1");
         Assert.Equal("level1", Engine.sceneName);
         Assert.Equal(0, playerenter.points);
         Assert.Equal("level1", Singleton<AdScript>.instance.levelName);
-        Do("press Pause", "click Menu");
+        Assert.Contains("ads: showing video", Do("press Pause", "click Menu"));
         Assert.Equal("menu", Engine.sceneName);
         Assert.Equal("menu", Singleton<AdScript>.instance.levelName);
         Assert.Equal(1, Time.timeScale);
