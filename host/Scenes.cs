@@ -205,7 +205,7 @@ namespace Host
             UIButton("Back", canvas, select, "BackButton");
             select.levelNumber = Label("Level Number", canvas);
             select.loadingScreen = Make("Loading", canvas, active: false);
-            var prompt = Make("Rate Prompt", canvas);
+            var prompt = Make("Rate Prompt", canvas, active: false);
             foreach (var (name, rate) in new[] { ("Rate Us Now", true), ("Rate Us Later", false) })
             {
                 var button = Sprite<Rateus>(name, prompt);
@@ -221,6 +221,7 @@ namespace Host
                 icon.level = new bool[11];
                 icon.level[i] = true;
                 icon.levels = locks;
+                icon.rate = prompt;
             }
         }
 

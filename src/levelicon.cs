@@ -21,6 +21,7 @@ public class levelicon : MonoBehaviour {
         ren = GetComponent<Renderer>();
         if (PlayerPrefs.GetInt("rate counter") ==2 && PlayerPrefs.GetInt("rate") == 0)
                 {
+                    rate.SetActive(true);
                 }
     }
 

@@ -125,8 +125,10 @@ namespace UnityEngine
         {
             frameCount++;
             if (pendingScene != null) LoadPendingScene();
-            foreach (var m in Behaviours())
-                if (m.awoken && !m.started && Live(m)) { m.started = true; Call(m, "Start"); }
+            // What a Start turns on or makes starts in the same frame, before any Update.
+            for (var waiting = Unstarted(); waiting.Count > 0; waiting = Unstarted())
+                foreach (var m in waiting)
+                    if (!m.started && Live(m)) { m.started = true; Call(m, "Start"); }
 
             float dt = FrameTime * Time.timeScale;
             Time.unscaledTime += FrameTime;
@@ -151,6 +153,8 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Behaviours() =>
             ActiveObjects().SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+
+        static List<MonoBehaviour> Unstarted() => Behaviours().Where(m => m.awoken && !m.started && Live(m)).ToList();
 
         static bool Live(MonoBehaviour m) => !m.destroyed && m.enabled && m.gameObject.activeInHierarchy && m.gameObject.inScene;
 

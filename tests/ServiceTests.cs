@@ -59,6 +59,9 @@ public class ServiceTests : Play
         Assert.Equal(0, PlayerPrefs.GetInt("rate counter"));
         Assert.Null(Find("Rate Prompt"));
         Start("levelselect");
+        Assert.Null(Find("Rate Prompt"));
+        PlayerPrefs.SetInt("rate counter", 2);
+        Start("levelselect");
         Assert.Contains("open URL: http://play.google.com/store/apps/details?id=com.example.spaceshooter", Do("click Rate Us Now"));
         Assert.Equal(1, PlayerPrefs.GetInt("rate"));
         Assert.Null(Find("Rate Prompt"));
