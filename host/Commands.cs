@@ -109,11 +109,14 @@ namespace Host
         {
             var objects = Engine.ActiveObjects().GroupBy(g => g.name).Select(g => g.Count() > 1 ? $"{g.Key} x{g.Count()}" : g.Key);
             var ship = GameObject.FindWithTag("Player");
+            var texts = Engine.ActiveObjects().Select(g => (g.name, text: g.GetComponent<TextMesh>()?.text ?? g.GetComponent<Text>()?.text))
+                .Where(t => !string.IsNullOrEmpty(t.text)).Select(t => $"{t.name} {t.text}");
             var prefs = PlayerPrefs.All.Select(p => $"{p.Key}={Convert.ToString(p.Value, CultureInfo.InvariantCulture)}");
             return $"scene: {SceneManager.GetActiveScene().name}, {Time.unscaledTime:0.0} s played, time scale {Time.timeScale}\n"
                 + $"objects: {string.Join(", ", objects)}\n"
                 + $"points: {playerenter.points}, score: {playerenter.score}, enemies: {playerenter.enemy}, player health: {dragobject.playerhealth}"
                 + (ship ? $", ship at {ship.transform.position}\n" : "\n")
+                + $"texts: {string.Join(", ", texts)}\n"
                 + $"prefs: {string.Join(", ", prefs)}";
         }
     }

@@ -1,14 +1,11 @@
 using System.Linq;
 using BrateLor.ParticleSystems;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
 public class BehaviourTests : Play
 {
-    static string Shown(string name) => Find(name).GetComponent<TextMesh>()?.text ?? Find(name).GetComponent<Text>().text;
-
     [Fact]
     public void TheHudShowsPointsScoreEnemiesStarsAndMaxAttacks()
     {
@@ -19,7 +16,7 @@ public class BehaviourTests : Play
         Hit(enemy, "maxattack");
         enemyPool.Instance.spawnFromPool("Stars", Find("Ship").transform.position, Quaternion.identity);
         Do("wait 0.1");
-        Assert.Equal(("70", "1", "1", "1", "3"), (Shown("Score"), Shown("Enemies"), Shown("Points"), Shown("Stars Count"), Shown("Max Attacks")));
+        Assert.Contains("texts: Points 1, Score 70, Enemies 1, Stars Count 1, Max Attacks 3", Do("show"));
         var bar = Find("Point Bar").transform.position;
         Assert.Equal((-2.133f, 6.928f, 0f), ((float)System.Math.Round(bar.x, 3), (float)System.Math.Round(bar.y, 3), bar.z));
     }
