@@ -33,7 +33,7 @@ namespace Host
         static readonly int[] warningIndex = { 10, 10, 11, 9, 8, 10, 11, 11, 11, 9 };
         static readonly int[] bossIndex = { 9, 12, 12, 10, 9, 11, 12, 12, 12, 10 };
 
-        static GameObject stars, explosion, effect, enemyBullet, playerBullet, rocket;
+        static GameObject stars, explosion, effect, enemyBullet, enemyShot, playerBullet, rocket;
 
         public static void Register()
         {
@@ -334,7 +334,7 @@ namespace Host
             {
                 var boss = Prefab("Challenge Boss " + i, "boss1", 3, 2);
                 var shooter = boss.AddComponent<bossone>();
-                shooter.bulet = enemyBullet;
+                shooter.bulet = enemyShot;
                 shooter.turet = Make("Turret", boss, y: -1);
                 shooter.turet.transform.rotation = Quaternion.Euler(0, 0, 180);
                 shooter.dieexplosion = effect;
@@ -363,6 +363,10 @@ namespace Host
             clip.eventMethod = "SelfDestroy";
             effect = Effect("Explosion");
             enemyBullet = EnemyBullet("enemybullet");
+            // The shot the enemies instantiate, where the pooled ones carry bulletone.
+            enemyShot = Prefab("Enemy Shot", "enemybullet1", 0.3f, 0.3f);
+            enemyShot.AddComponent<bullet>().enemybulit = true;
+            enemyShot.AddComponent<bulletdestroy>();
             playerBullet = Prefab("Player Bullet", "bullet1", 0.2f, 0.5f);
             playerBullet.AddComponent<bullet>().playerbulit = true;
             playerBullet.AddComponent<rockettag>();
@@ -510,7 +514,7 @@ namespace Host
             look.AddComponent<Renderer>();
             var d = enemy.AddComponent<Destroyer>();
             d.count = health;
-            d.bulet = enemyBullet;
+            d.bulet = enemyShot;
             d.colorsprite = look;
             d.bar = Make("Health Bar", enemy, y: 0.7f);
             d.instpoint = Make("Gun", enemy, y: -0.6f);

@@ -70,11 +70,13 @@ public class PauseTests : Play
         Do("wait 1");
         Assert.Equal("2", Find("Max Attacks").GetComponent<UnityEngine.UI.Text>().text);
         var bullet = enemyPool.Instance.spawnFromPool("enemybullet", new Vector3(-2, -6), Quaternion.identity);
+        var shot = Object.Instantiate(enemy.GetComponent<Destroyer>().bulet, new Vector3(2, -6), Quaternion.Euler(0, 0, 180));
         Do("press Max Attack");
         Assert.Equal(1, PlayerPrefs.GetInt("mtcount"));
         Assert.NotNull(Find("Max Attack Shot(Clone)"));
         Do("wait 4");
         Assert.False(bullet.activeSelf);
+        Assert.Equal(("Enemy Shot(Clone)", false, true), (shot.name, shot.activeSelf, shot.transform.position.y > -8));
         Assert.False(enemy.activeSelf);
         Assert.True(playerenter.score >= 70);
         Assert.Null(Find("Max Attack Shot(Clone)"));
