@@ -315,10 +315,14 @@ public class GamePlayUIManger : MonoBehaviour
 
     /// <summary>
     /// The stored value becomes one more than the tier just played: easy 2, medium 3, hard 4. That
-    /// number is what LevelSelect uses to decide which difficulty buttons to unlock.
+    /// number is what LevelSelect uses to decide which difficulty buttons to unlock. A win on a
+    /// lower tier never lowers it.
     /// </summary>
     public void UpdateLevelDifficulty()
     {
+        int _tierPlayed = PlayerPrefsManager.GetDifficulty() == "hard" ? 4 : PlayerPrefsManager.GetDifficulty() == "medium" ? 3 : 2;
+        if (PlayerPrefsManager.GetLevelDifficulty(GetLevelNumber()) > _tierPlayed)
+            return;
         switch (SceneManager.GetActiveScene().name)
         {
             case "level1":

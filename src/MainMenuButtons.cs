@@ -86,7 +86,7 @@ public class MainMenuButtons : MonoBehaviour
 		if (!PlayerPrefs.HasKey("playername"))
 		{
 			
-			PlayerPrefs.GetString("playername", "Player");
+			PlayerPrefs.SetString("playername", "Player");
 		}
 
 		// The button is only clickable when the challenge flag is exactly 1; a missing key reads

@@ -38,7 +38,7 @@ public class TimeManager : MonoBehaviour
         if (timeSpan.Days >= 1)
         {
             PlayerPrefsManager.SetCurrentDate(DateTime.Now.ToString());
-            PlayerPrefsManager.SetDailRewardCount(0);
+            PlayerPrefsManager.SetDailRewardCount(increment ? 1 : 0);
             return true;
         }
         else

@@ -107,7 +107,8 @@ public class Upgrades : MonoBehaviour
 
         if (PlayerPrefs.GetFloat("at") == 0 && PlayerPrefs.GetFloat("point") >= 1200)
         {
-            PlayerPrefs.SetInt("attackpower", 1);
+            if (PlayerPrefs.GetInt("attackpower") < 1)
+                PlayerPrefs.SetInt("attackpower", 1);
             float stars = PlayerPrefs.GetFloat("point") - 1200;
             PlayerPrefs.SetFloat("point", stars);
             PlayerPrefs.SetFloat("at", 1f);
@@ -126,7 +127,7 @@ public class Upgrades : MonoBehaviour
     {
         if (PlayerPrefs.GetFloat("at2") == 0 && PlayerPrefs.GetFloat("point") >= 1500 )
         {
-            // This writes 2 to the same "attackpower" key the first attack upgrade sets to 1.
+            // This writes 2 to the same "attackpower" key the first attack upgrade raises to 1.
             PlayerPrefs.SetInt("attackpower", 2);
             float stars = PlayerPrefs.GetFloat("point") - 1500;
             PlayerPrefs.SetFloat("point", stars);

@@ -11,7 +11,7 @@ public class cluster : MonoBehaviour {
 
     void FixedUpdate () {
         if (Time.timeScale == 1 && movego == true) {
-            transform.Translate(-transform.up * moveSpeed);
+            transform.Translate(-transform.up * moveSpeed, Space.World);
         }
     }
 

@@ -43,8 +43,8 @@ public class Destroyer : MonoBehaviour {
     [SerializeField] float movementSpeed;
     public static bool go = false;
     public GamePlayUIManger gamePlayUIManger;
-    Transform explosionTransform;
-    Transform bonusStarTransform;
+    Vector3 explosionPosition;
+    Vector3 bonusStarPosition;
     int explosionCounter;
     int bonusStarCounter;
     float multiplier;
@@ -59,9 +59,8 @@ public class Destroyer : MonoBehaviour {
 	}
     void Start()
     {
-        multiplier = 0;
-        // An unknown or missing difficulty leaves multiplier at 0, so count becomes 0 and die()
-        // fires on the first FixedUpdate. Example: count 20 on "hard" becomes 40.
+        multiplier = 1;
+        // An unknown or missing difficulty counts as easy. Example: count 20 on "hard" becomes 40.
         switch (PlayerPrefs.GetString("difficulty"))
         {
             case "easy":
@@ -94,9 +93,9 @@ public class Destroyer : MonoBehaviour {
         ypos = transform.position;
         if (movement == true)
         {
-            if (enemey1 == true && golden == false)
+            if (enemey1 == true && golden == false && !enemyPool.Instance.isKeyPresent(trimGameobjectName()))
             {
-                // Removed after 4.42 s even if it is pooled in the meantime.
+                // Removed after 4.42 s; a pooled one goes back to its pool when it leaves the screen.
                 Destroy(gameObject, 4.42f);
             }
             if (enemey2 == true)
@@ -135,7 +134,7 @@ public class Destroyer : MonoBehaviour {
         ypos = transform.position;
         if (movement == true)
         {
-            if (enemey1 == true && golden == false)
+            if (enemey1 == true && golden == false && !enemyPool.Instance.isKeyPresent(trimGameobjectName()))
             {
                 Destroy(gameObject, 4.42f);
             }
@@ -172,10 +171,10 @@ public class Destroyer : MonoBehaviour {
         // is used; any other scale stops movement.
         if (Time.timeScale == 1&& movego == true && restart.pausego == true) {
 	
-			transform.Translate(-transform.up*(movementSpeed+0.01f));
+			transform.Translate(-transform.up*(movementSpeed+0.01f), Space.World);
         }
         if (Time.timeScale == 0.2f&& movego == true) {
-			transform.Translate(-transform.up*(0.02f));
+			transform.Translate(-transform.up*(0.02f), Space.World);
 
         }
 
@@ -506,23 +505,20 @@ public class Destroyer : MonoBehaviour {
             }
             if (count <= 0 && gameObject.GetComponent<SpriteRenderer>().enabled == true)
             {
-                // explosionTransform is this object's own transform, so the writes below move the
-                // boss itself. From (x,y), each pass spawns at x, x+1 and x, then lifts it 1 unit.
-                // After two passes the boss sits at (x, y+2), and the stars below are offset from
-                // there.
-                explosionTransform = gameObject.transform;
+                // From the boss at (x,y), each pass spawns at x, x+1 and x-1, then moves 1 unit up:
+                // two rows of three. The boss itself stays where it is.
+                explosionPosition = gameObject.transform.position;
                 
                 for ( explosionCounter = 0; explosionCounter < 2; explosionCounter++)
                 {
-                    enemyPool.Instance.spawnFromPool("dieexplosion", transform.position, Quaternion.identity);
-                    explosionTransform.position = new Vector3(transform.position.x + 1f, transform.position.y); 
+                    enemyPool.Instance.spawnFromPool("dieexplosion", explosionPosition, Quaternion.identity);
+                    explosionPosition = new Vector3(transform.position.x + 1f, explosionPosition.y); 
                     
-                    enemyPool.Instance.spawnFromPool("dieexplosion", explosionTransform.position, Quaternion.identity);
-                    explosionTransform.position = new Vector3(transform.position.x - 1f, transform.position.y);
-                    enemyPool.Instance.spawnFromPool("dieexplosion", explosionTransform.position, Quaternion.identity);
+                    enemyPool.Instance.spawnFromPool("dieexplosion", explosionPosition, Quaternion.identity);
+                    explosionPosition = new Vector3(transform.position.x - 1f, explosionPosition.y);
+                    enemyPool.Instance.spawnFromPool("dieexplosion", explosionPosition, Quaternion.identity);
 
-                    explosionTransform = transform;
-                    explosionTransform.position = new Vector3(transform.position.x, transform.position.y + 1);
+                    explosionPosition = new Vector3(transform.position.x, explosionPosition.y + 1);
                 }
 
                 enemyPool.Instance.spawnFromPool("Stars", transform.position + new Vector3(1f, 2f, 0), Quaternion.identity);
@@ -599,18 +595,17 @@ public class Destroyer : MonoBehaviour {
 	{
         for (bonusStarCounter = 0; bonusStarCounter <= 4; bonusStarCounter++)
         {
-            // bonusStarTransform is this object's own transform, so every position write moves the
-            // boss. Each later offset is measured from the spot the previous write left it at.
-            bonusStarTransform = transform;
-            enemyPool.Instance.spawnFromPool("Stars", bonusStarTransform.position, Quaternion.identity);
-            bonusStarTransform.position = new Vector3(transform.position.x + 2f, transform.position.y + bonusStarCounter);
-            enemyPool.Instance.spawnFromPool("Stars", bonusStarTransform.position, Quaternion.identity);
-            bonusStarTransform.position = new Vector3(transform.position.x + 4f, transform.position.y + bonusStarCounter );
-            enemyPool.Instance.spawnFromPool("Stars", bonusStarTransform.position, Quaternion.identity);
-            bonusStarTransform.position = new Vector3(transform.position.x - 2f, transform.position.y + bonusStarCounter);
-            enemyPool.Instance.spawnFromPool("Stars", bonusStarTransform.position, Quaternion.identity);
-            bonusStarTransform.position = new Vector3(transform.position.x - 4f, transform.position.y + bonusStarCounter );
-            enemyPool.Instance.spawnFromPool("Stars", bonusStarTransform.position, Quaternion.identity);
+            // A row of five, 2 units apart around the boss, one row higher each pass: a 5 by 5 grid.
+            bonusStarPosition = new Vector3(transform.position.x, transform.position.y + bonusStarCounter);
+            enemyPool.Instance.spawnFromPool("Stars", bonusStarPosition, Quaternion.identity);
+            bonusStarPosition = new Vector3(transform.position.x + 2f, transform.position.y + bonusStarCounter);
+            enemyPool.Instance.spawnFromPool("Stars", bonusStarPosition, Quaternion.identity);
+            bonusStarPosition = new Vector3(transform.position.x + 4f, transform.position.y + bonusStarCounter );
+            enemyPool.Instance.spawnFromPool("Stars", bonusStarPosition, Quaternion.identity);
+            bonusStarPosition = new Vector3(transform.position.x - 2f, transform.position.y + bonusStarCounter);
+            enemyPool.Instance.spawnFromPool("Stars", bonusStarPosition, Quaternion.identity);
+            bonusStarPosition = new Vector3(transform.position.x - 4f, transform.position.y + bonusStarCounter );
+            enemyPool.Instance.spawnFromPool("Stars", bonusStarPosition, Quaternion.identity);
         }
 	}
     void DestroyBoss()

@@ -78,9 +78,8 @@ public class dragobject : MonoBehaviour
 
     void Start()
     {
-        // Stays 0 when the "difficulty" key is missing or holds any other string, and then hits do
-        // no damage at all.
-        damageMultiplyer = 0;
+        // Stays 1, as on easy, when the "difficulty" key is missing or holds any other string.
+        damageMultiplyer = 1;
         switch (PlayerPrefs.GetString("difficulty"))
         {
             case ("easy"):
@@ -430,14 +429,17 @@ public class dragobject : MonoBehaviour
 
     private int maxHealth = 50;
     private float healthTextTime = 2f;
+    private IEnumerator hideHealthText;
 
     void ShowHealthPercentage()
     {
         SetPlayerHealthText();
         ShowPlayerHealthText();
-        // Each hit starts its own hide timer, so an earlier timer can hide the text before a later
-        // hit's two seconds are up.
-        StartCoroutine(WaitBeforeHidingText(healthTextTime));
+        // Each hit restarts the hide timer, so the text shows for two seconds after the last hit.
+        if (hideHealthText != null)
+            StopCoroutine(hideHealthText);
+        hideHealthText = WaitBeforeHidingText(healthTextTime);
+        StartCoroutine(hideHealthText);
     }
 
     void SetPlayerHealthText() {

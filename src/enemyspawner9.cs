@@ -57,7 +57,7 @@ public class enemyspawner9 : MonoBehaviour
         yield return new WaitForSecondsRealtime(1f);
         enemyPool.Instance.spawnFromPool("cluster_bomb_0", new Vector2(-3f, transform.position.y), transform.rotation);
         enemyPool.Instance.spawnFromPool("cluster_bomb_blue", new Vector2(0f, transform.position.y), transform.rotation);
-        enemyPool.Instance.spawnFromPool("cluster_bomb_1", new Vector2(0f, transform.position.y), transform.rotation);
+        enemyPool.Instance.spawnFromPool("cluster_bomb_1", new Vector2(3f, transform.position.y), transform.rotation);
         // Clearing countgo lets Update count the next wave once the screen empties again; a wave
         // that never reaches this line stalls every later wave.
         countgo = false;

@@ -44,9 +44,8 @@ public class playermove : MonoBehaviour {
             v3Pos.y += 1.6f;
             TempVector2.x = (v3Pos.x - LastXpos) * 10;
             TempVector2.y = (v3Pos.y - LastYpos) * 10;
-            // The position is set from the scaled distance to the last release point, not added to
-            // the current position.
-            pos = TempVector2 * 2 * Time.deltaTime;
+            // The ship goes to that raised point, so it follows the pointer whatever the frame rate.
+            pos = v3Pos;
 
             transform.position = pos;
         }

@@ -62,8 +62,8 @@ public class powerups : MonoBehaviour {
     {
         if (runningTime >= nextPowerUpSpawn)
         {
-            // The delay doubles plus 20 each time: 20, 60, 140, 300 s.
-            nextPowerUpSpawn = nextPowerUpSpawn + 20 + nextPowerUpSpawn;
+            // One every 20 s: 20, 40, 60, 80 s.
+            nextPowerUpSpawn = nextPowerUpSpawn + 20;
             Vector3 y = new Vector3(Random.Range(4, -4), transform.position.y, 0);
             Instantiate(bulletpower, y, Quaternion.identity);
         }
@@ -72,8 +72,8 @@ public class powerups : MonoBehaviour {
     {
         if(runningTime >= nextAsteroidSpawn)
         {
-            // Same growth for asteroids: 4, 12, 28, 60 s, so they thin out fast.
-            nextAsteroidSpawn = nextAsteroidSpawn + 4 + nextAsteroidSpawn;
+            // Asteroids repeat the same way, one every 4 s.
+            nextAsteroidSpawn = nextAsteroidSpawn + 4;
             Vector3 x = new Vector3(Random.Range(4, -4), 11, 0);
             Instantiate(asteroids, x, Quaternion.identity);
         }

@@ -246,7 +246,7 @@ public class selectionarrows : MonoBehaviour
             PlayerPrefs.SetString("playername", shipeNames[PlayerPrefs.GetInt("currentIndexNumber")]);
            
         }
-        else if (buy == true && PlayerPrefs.GetFloat("point") < 3500 && go == false)
+        else if (buy == true && go == false)
         {
             StartCoroutine(ShowNotEnoughStars());
         }

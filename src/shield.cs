@@ -21,8 +21,9 @@ public class shield : MonoBehaviour {
 	void Update ()
     {
         player = GameObject.FindGameObjectWithTag("Player");
-        // Throws when no Player-tagged object exists, for example between lives.
-        transform.position = player.transform.position;
+        // Stays where it is while no Player-tagged object exists, for example between lives.
+        if (player != null)
+            transform.position = player.transform.position;
         if (PlayerPrefs.GetInt("shieldtime") == 1)
             Destroy(gameObject, 15);
         else

@@ -44,13 +44,13 @@ public class textshow : MonoBehaviour {
 	/// </summary>
 	void levelupdate()
 		{
-			if(Application.loadedLevelName=="level1")
+			if(Application.loadedLevelName=="level1"&&PlayerPrefs.GetInt("level")<1)
 			  {PlayerPrefs.SetInt("level",1);}
 		      if(Application.loadedLevelName=="level2"&&PlayerPrefs.GetInt("level")<2)
 		      	{PlayerPrefs.SetInt("level",2);}
 		      if(Application.loadedLevelName=="level3"&&PlayerPrefs.GetInt("level")<3)
 		      	{PlayerPrefs.SetInt("level",3);}
-		      if(Application.loadedLevelName=="leve4"&&PlayerPrefs.GetInt("level")<4)
+		      if(Application.loadedLevelName=="level4"&&PlayerPrefs.GetInt("level")<4)
 		      	{PlayerPrefs.SetInt("level",4);}
 		      if(Application.loadedLevelName=="level5"&&PlayerPrefs.GetInt("level")<5)
 		      	{PlayerPrefs.SetInt("level",5);}

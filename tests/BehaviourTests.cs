@@ -85,6 +85,9 @@ public class BehaviourTests : Play
         Assert.True(bomb.activeSelf && bomb.transform.position.y < 6);
         Do("wait 1");
         Assert.False(bomb.activeSelf);
+        var turned = enemyPool.Instance.spawnFromPool("cluster_bomb_0", new Vector3(-3, 6), Quaternion.Euler(0, 0, 90));
+        Do("wait 1");
+        Assert.True(turned.transform.position.x > -2 && System.Math.Abs(turned.transform.position.y - 6) < 0.01);
 
         var spawner = The<enemyspawner3>();
         var boss = Object.Instantiate(spawner.enemy1[12], new Vector3(0, 5), Quaternion.identity);

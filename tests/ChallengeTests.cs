@@ -37,6 +37,19 @@ public class ChallengeTests : Play
     }
 
     [Fact]
+    public void ADifficultyLevelSelectLeftUnchosenPlaysAsEasy()
+    {
+        PlayerPrefs.SetInt("chalenge", 1);
+        Start("levelselect");
+        Do("press Right", "press Back", "press Challenge");
+        Assert.Equal("null", PlayerPrefsManager.GetDifficulty());
+        var challenger = WaitFor("Challenger(Clone)", 2);
+        Do("wait 0.1");
+        Assert.True(challenger && challenger.activeSelf);
+        Assert.InRange(challenger.GetComponent<Destroyer>().count, 2, 3);
+    }
+
+    [Fact]
     public void TheLastBossBringsNoVictoryOnAnotherDifficulty()
     {
         StartLevel("chalenge", "medium");

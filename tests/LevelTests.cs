@@ -58,6 +58,13 @@ public class LevelTests : Play
         Assert.Equal(0, Count("dieexplosion(Clone)"));
         Assert.True(enemy.activeSelf);
         Assert.Equal(3, enemy.GetComponent<Destroyer>().count);
+
+        var mover = enemyPool.Instance.spawnFromPool("silver enemy", new Vector3(3, 5), Quaternion.identity);
+        mover.GetComponent<Destroyer>().movement = true;
+        Do("wait 0.1");
+        Hit(mover, "maxattack");
+        Do("wait 5");
+        Assert.True(mover);
     }
 
     [Fact]

@@ -117,7 +117,9 @@ public class PickupTests : Play
         Assert.Null(Find("Bullet Power(Clone)"));
         Do("wait 16");
         Assert.NotNull(Find("Bullet Power(Clone)"));
-        Do("wait 9");
+        Assert.NotNull(Find("Asteroid(Clone)"));
+        Do("wait 20.5");
+        Assert.NotNull(Find("Bullet Power(Clone)"));
         Assert.NotNull(WaitFor("Special Power(Clone)", 40));
         Assert.True(Time.unscaledTime >= 60);
     }

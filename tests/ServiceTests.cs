@@ -45,9 +45,9 @@ public class ServiceTests : Play
         Assert.False(TimeManager.CanShowFreeGiftAd(true));
         PlayerPrefsManager.SetCurrentDate((DateTime.Now - TimeSpan.FromHours(24.1)).ToString());
         Assert.True(TimeManager.CanShowFreeGiftAd(true));
-        Assert.Equal(0, PlayerPrefsManager.GetDailyRewardsCount());
+        Assert.Equal(1, PlayerPrefsManager.GetDailyRewardsCount());
         Assert.True(TimeManager.CanShowFreeGiftAd(false));
-        Assert.Equal(0, PlayerPrefsManager.GetDailyRewardsCount());
+        Assert.Equal(1, PlayerPrefsManager.GetDailyRewardsCount());
     }
 
     [Fact]

@@ -32,12 +32,17 @@ public class ShipTests : Play
         Assert.Equal((3.5f, 7f), (ShipAt.x, ShipAt.y));
         Do("release", "drag -2 0", "wait 1");
         Assert.Equal((3.5f, 7f), (ShipAt.x, ShipAt.y));
+
+        var mover = new GameObject("Mover").AddComponent<playermove>();
+        Do("drag -1 0", "wait 0.1");
+        Assert.Equal((-1f, 1.6f), ((float)System.Math.Round(mover.transform.position.x, 3), (float)System.Math.Round(mover.transform.position.y, 3)));
     }
 
     [Theory]
     [InlineData("easy", 20f, "40%")]
     [InlineData("medium", 12.5f, "25%")]
     [InlineData("hard", 5f, "10%")]
+    [InlineData("null", 20f, "40%")]
     public void HitsTakeHealthScaledByDifficultyAfterThreeSafeSeconds(string difficulty, float left, string shown)
     {
         StartLevel("level1", difficulty);

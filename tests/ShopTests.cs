@@ -35,6 +35,15 @@ public class ShopTests : Play
     }
 
     [Fact]
+    public void TheFirstAttackUpgradeBoughtSecondKeepsTheStrongerOne()
+    {
+        PlayerPrefs.SetFloat("point", 2700);
+        Start("upgrade");
+        Do("press Attack Power 2", "press Attack Power");
+        Assert.Equal((0f, 2), (PlayerPrefs.GetFloat("point"), PlayerPrefs.GetInt("attackpower")));
+    }
+
+    [Fact]
     public void UpgradesShowInPlay()
     {
         PlayerPrefs.SetInt("assist", 1);

@@ -42,6 +42,7 @@ public class VictoryTests : Play
     [InlineData("level3", 2, "easy", 4, 0, 2)]
     [InlineData("level3", 4, "hard", 4, 0, 4)]
     [InlineData("level3", 3, "hard", 30, 0, 4)]
+    [InlineData("level3", 4, "easy", 4, 0, 4)]
     public void AMedalForEachNewTier(string level, int tierBefore, string difficulty, int medals, int gained, int tierAfter)
     {
         if (level != "level1") PlayerPrefsManager.SetLevelDifficulty(1, 2);
