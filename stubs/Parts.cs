@@ -22,13 +22,12 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public int sortingOrder;
-        public Material sharedMaterial;
         [NonSerialized] Material own;
 
         /// <summary>Each renderer gets its own copy of the material the first time it is asked for.</summary>
         public Material material
         {
-            get => own ?? (own = new Material { name = sharedMaterial?.name ?? "material", color = sharedMaterial?.color ?? Color.white });
+            get => own ?? (own = new Material { name = "material" });
             set => own = value;
         }
     }
@@ -124,8 +123,6 @@ namespace UnityEngine
 
 namespace UnityEngine.Events
 {
-    public delegate void UnityAction();
-
     /// <summary>A call set up in the scene: a method of an object, with at most one argument.</summary>
     [Serializable]
     public class PersistentCall
@@ -139,9 +136,6 @@ namespace UnityEngine.Events
     public class UnityEvent
     {
         public List<PersistentCall> calls = new List<PersistentCall>();
-        [NonSerialized] List<UnityAction> listeners = new List<UnityAction>();
-
-        public void AddListener(UnityAction call) => listeners.Add(call);
 
         /// <summary>For the scene builders: what the inspector would hold.</summary>
         public void AddPersistentListener(Object target, string methodName, string argument = null) =>
@@ -159,7 +153,6 @@ namespace UnityEngine.Events
                 try { method.Invoke(call.target, args); }
                 catch (TargetInvocationException e) { Debug.LogError($"{e.InnerException.GetType().Name}: {e.InnerException.Message} ({call.methodName})"); }
             }
-            foreach (var listener in listeners.ToList()) listener();
         }
     }
 }

@@ -51,7 +51,6 @@ namespace UnityEngine
         public static void SetFloat(string key, float value) => values[key] = value;
         public static void SetString(string key, string value) => values[key] = value;
         public static bool HasKey(string key) => values.ContainsKey(key);
-        public static void DeleteAll() => values.Clear();
     }
 
     public static class Debug
