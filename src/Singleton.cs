@@ -4,9 +4,9 @@ using UnityEngine;
 /// With isPersistant, the first instance is kept across scenes and later copies are destroyed;
 /// otherwise the newest instance replaces the static reference.
 /// </summary>
-public class Singleton<Instance> : MonoBehaviour where Instance : Singleton<Instance> {
+public class Singleton<T> : MonoBehaviour where T : Singleton<T> {
 
-	public static Instance instance;
+	public static T instance;
 
 	public bool isPersistant;
 
@@ -16,7 +16,7 @@ public class Singleton<Instance> : MonoBehaviour where Instance : Singleton<Inst
 		{
 			if (!instance) //To check if there is another instance of this object.
 			{
-				instance = this as Instance;
+				instance = this as T;
 			}
 			else
 			{
@@ -25,6 +25,6 @@ public class Singleton<Instance> : MonoBehaviour where Instance : Singleton<Inst
 			// Runs on the duplicate too, though it is already queued for destruction.
 			DontDestroyOnLoad(gameObject);
 		}else
-			instance = this as Instance;
+			instance = this as T;
 	}
 }
