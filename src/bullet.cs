@@ -13,11 +13,11 @@ public class bullet : MonoBehaviour {
     private Vector3 ypos;
     private Vector2 max;
     private Vector2 min;
-    private string name;
+    private string playerName;
     // Use this for initialization
     void Start () {
         ypos = transform.position;
-        name = PlayerPrefs.GetString("playername");
+        playerName = PlayerPrefs.GetString("playername");
         facing = transform.rotation;
 
     }

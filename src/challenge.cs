@@ -9,7 +9,7 @@ public class challenge : MonoBehaviour {
 
     public GameObject[] enemy1;
 
-    GameObject[] temp;
+    GameObject[] bosses;
 
     public float spawnTime;
 
@@ -144,11 +144,11 @@ public class challenge : MonoBehaviour {
     {
         // Searches the scene by tag every frame. The boss prefabs must be tagged "boss1" or the
         // waves advance straight away.
-        temp = GameObject.FindGameObjectsWithTag("boss1");
+        bosses = GameObject.FindGameObjectsWithTag("boss1");
 
         // countgo makes sure each empty-boss moment raises count only once, until the spawned wave
         // clears it.
-        if (temp.Length == 0 && countgo == false && firstwave == false)
+        if (bosses.Length == 0 && countgo == false && firstwave == false)
         {
             count++;
             countgo = true;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 
 public class changesprite : MonoBehaviour {
-    int a;
+    int spriteIndex;
     public Sprite[] sprite;
     SpriteRenderer sr;
     Vector3 ypos;
@@ -13,14 +13,14 @@ public class changesprite : MonoBehaviour {
     void Start () {
         ypos = transform.position;
         // The integer range keeps the index within 0 to Length-1. At least one sprite is required.
-        a = Random.Range(0, sprite.Length);
+        spriteIndex = Random.Range(0, sprite.Length);
         sr = GetComponent<SpriteRenderer>();
     }
 	
 	// Update is called once per frame
 	void Update () {
         min = Camera.main.ViewportToWorldPoint(new Vector2(0f, 0f));
-        sr.sprite = sprite[a];
+        sr.sprite = sprite[spriteIndex];
         if (Time.timeScale == 1)
         {
             // Falls 0.04 units per frame, only while timeScale is 1.

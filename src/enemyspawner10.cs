@@ -8,7 +8,7 @@ using UnityEngine;
 public class enemyspawner10 : MonoBehaviour
 {
     public GameObject[] enemy1;
-    GameObject[] temp;
+    GameObject[] enemies;
     public float spawnTime;
     int count = 0;
     bool go = false;
@@ -126,10 +126,10 @@ public class enemyspawner10 : MonoBehaviour
     void Update()
     {
 
-        temp = GameObject.FindGameObjectsWithTag("enemy");
+        enemies = GameObject.FindGameObjectsWithTag("enemy");
         // Update only advances count on an empty screen after the opening wave, and only once for
         // each wave that has finished.
-        if (temp.Length == 0 && countgo == false && !firstwave)
+        if (enemies.Length == 0 && countgo == false && !firstwave)
         {
             count++;
             countgo = true;

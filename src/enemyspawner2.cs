@@ -9,7 +9,7 @@ using UnityEngine;
 public class enemyspawner2 : MonoBehaviour
 {
     public GameObject[] enemy1;
-    GameObject[] temp;
+    GameObject[] enemies;
     public float spawnTime;
     int count = 0;
     bool go = false;
@@ -148,9 +148,9 @@ public class enemyspawner2 : MonoBehaviour
 
         
         
-        temp = GameObject.FindGameObjectsWithTag("enemy");
+        enemies = GameObject.FindGameObjectsWithTag("enemy");
         // count starts from 0, so the first empty screen after the opening line starts spawn1.
-        if (temp.Length == 0 && countgo == false && !firstwave)
+        if (enemies.Length == 0 && countgo == false && !firstwave)
         {
             count++;
             countgo = true;

@@ -8,7 +8,7 @@ using UnityEngine;
 public class enemyspawner3 : MonoBehaviour {
     public static int num = 0;
     public GameObject[] enemy1;
-    GameObject[] temp;
+    GameObject[] enemies;
     public float spawnTime;
     int count;
     bool go, countgo;
@@ -134,10 +134,10 @@ public class enemyspawner3 : MonoBehaviour {
     private void Update () {
         // Tag lookup runs every frame, so pooled and instantiated enemies both count as long as
         // they carry the "enemy" tag.
-        temp = GameObject.FindGameObjectsWithTag ("enemy");                      
+        enemies = GameObject.FindGameObjectsWithTag ("enemy");                      
         // countgo gates the counter so count rises by exactly one per cleared wave; it stays true
         // until the running wave coroutine finishes spawning.
-        if (temp.Length==0 && !countgo && !firstwave) {  
+        if (enemies.Length==0 && !countgo && !firstwave) {  
                     count++;
              countgo = true;                      
         

@@ -8,7 +8,7 @@ using UnityEngine;
 public class enemyspawner4 : MonoBehaviour {
     public static int num = 0;
     public GameObject[] enemy1;
-    GameObject[] temp;
+    GameObject[] enemies;
     public float spawnTime;
     int count;
     bool go, countgo;
@@ -126,8 +126,8 @@ public class enemyspawner4 : MonoBehaviour {
     private void Update () {
         // Every frame: an empty tag search while not mid-wave and past the opening wave advances
         // to the next wave.
-        temp = GameObject.FindGameObjectsWithTag ("enemy");                      
-        if (temp.Length==0 && !countgo && !firstwave) {  
+        enemies = GameObject.FindGameObjectsWithTag ("enemy");                      
+        if (enemies.Length==0 && !countgo && !firstwave) {  
                     count++;
              // Blocks further increments until the started wave sets countgo back to false.
              countgo = true;                      

@@ -8,7 +8,7 @@ using UnityEngine;
 public class enemyspawner5 : MonoBehaviour {
     public static int num = 0;
     public GameObject[] enemy1;
-    GameObject[] temp;
+    GameObject[] enemies;
     public float spawnTime;
     int count;
     bool go, countgo;
@@ -123,8 +123,8 @@ public class enemyspawner5 : MonoBehaviour {
     private void Update () {
         // Wave progression depends on all live enemies being tagged "enemy"; an untagged spawn
         // would let the next wave start early.
-        temp = GameObject.FindGameObjectsWithTag ("enemy");                      
-        if (temp.Length==0 && !countgo && !firstwave) {  
+        enemies = GameObject.FindGameObjectsWithTag ("enemy");                      
+        if (enemies.Length==0 && !countgo && !firstwave) {  
                     count++;
              countgo = true;                      
         

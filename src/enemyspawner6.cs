@@ -10,7 +10,7 @@ using UnityEngine;
 public class enemyspawner6 : MonoBehaviour
 {
     public GameObject[] enemy1;
-    private GameObject[] temp;
+    private GameObject[] enemies;
     public float spawnTime;
     private int count = 0;
     private bool go = false;
@@ -146,11 +146,11 @@ public class enemyspawner6 : MonoBehaviour
     void Update()
     {
         // Only objects tagged "enemy" count toward a clear screen.
-        temp = GameObject.FindGameObjectsWithTag("enemy");
+        enemies = GameObject.FindGameObjectsWithTag("enemy");
 
         // Example: after wave 3, count is 3; the next frame with no enemies and countgo false sets
         // count to 4, and wave 4 starts in the same frame.
-        if (temp.Length == 0 && countgo == false && firstwave == false)
+        if (enemies.Length == 0 && countgo == false && firstwave == false)
         {
             count++;
             countgo = true;

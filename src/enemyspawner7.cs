@@ -10,7 +10,7 @@ using UnityEngine;
 public class enemyspawner7 : MonoBehaviour
 {
     public GameObject[] enemy1;
-    private GameObject[] temp;
+    private GameObject[] enemies;
     public float spawnTime;
     private int count = 0;
     private bool go = false;
@@ -162,11 +162,11 @@ public class enemyspawner7 : MonoBehaviour
     {
         // Searches the scene for objects tagged "enemy" on every frame; an empty result is what
         // allows the next wave.
-        temp = GameObject.FindGameObjectsWithTag("enemy");
+        enemies = GameObject.FindGameObjectsWithTag("enemy");
 
         // Requires all three: an empty screen, no wave still spawning, and the opening wave
         // finished.
-        if (temp.Length == 0 && countgo == false && firstwave == false)
+        if (enemies.Length == 0 && countgo == false && firstwave == false)
         {
             count++;
             countgo = true;

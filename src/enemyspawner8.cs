@@ -10,7 +10,7 @@ using UnityEngine;
 public class enemyspawner8 : MonoBehaviour
 {
     public GameObject[] enemy1;
-    private GameObject[] temp;
+    private GameObject[] enemies;
     public float spawnTime;
     private int count = 0;
     private bool go = false;
@@ -155,11 +155,11 @@ public class enemyspawner8 : MonoBehaviour
     void Update()
     {
         // Only objects tagged "enemy" are counted when checking for a clear screen.
-        temp = GameObject.FindGameObjectsWithTag("enemy");
+        enemies = GameObject.FindGameObjectsWithTag("enemy");
 
         // Example: with count at 8 and countgo false, the first empty frame sets count to 9, and
         // that same frame starts spawn9.
-        if (temp.Length == 0 && countgo == false && firstwave == false)
+        if (enemies.Length == 0 && countgo == false && firstwave == false)
         {
             count++;
             countgo = true;

@@ -8,7 +8,7 @@ public class enemyspawner9 : MonoBehaviour
 {
     public GameObject[] enemy1;
 
-    private GameObject[] temp;
+    private GameObject[] enemies;
 
     public float spawnTime;
 
@@ -153,8 +153,8 @@ public class enemyspawner9 : MonoBehaviour
     {
         // Searches the whole scene every frame; only active objects tagged "enemy" count, so
         // pooled enemies that are disabled do not block the next wave.
-        temp = GameObject.FindGameObjectsWithTag("enemy");
-        if (temp.Length == 0 && !countgo && !firstwave)
+        enemies = GameObject.FindGameObjectsWithTag("enemy");
+        if (enemies.Length == 0 && !countgo && !firstwave)
         {
             // countgo stays true until the running wave coroutine clears it, so an empty screen
             // increments count only once per wave.

@@ -16,7 +16,7 @@ public class health : MonoBehaviour {
         text = GetComponent<Text>();
         star = 0;
 	}
-    void Healthmeter()
+    void maxattackcount()
     {
         // Reads the "mtcount" pref every frame, so changes made elsewhere show up without
         // notifying this component.
@@ -36,7 +36,7 @@ public class health : MonoBehaviour {
         }
         if (down == true)
         {
-            Healthmeter();
+            maxattackcount();
         }
 	}
 }

@@ -9,7 +9,7 @@ using UnityEngine;
 /// </summary>
 public class playerenter : MonoBehaviour
 {    
-      GameObject[] temp;
+      GameObject[] players;
     int pcount;
     bool goplayer;
     public GameObject gameover;
@@ -132,8 +132,8 @@ public class playerenter : MonoBehaviour
     {	
 			 // Re-queried every frame; GameOverEvent also reads this array, so it must be filled
 			 // before that call.
-			 temp=GameObject.FindGameObjectsWithTag("Player");
-		    if(temp.Length<=0&&pcount>=1&&goplayer==true)
+			 players=GameObject.FindGameObjectsWithTag("Player");
+		    if(players.Length<=0&&pcount>=1&&goplayer==true)
         {
               // Clearing goplayer stops this branch from spending more lives until initplayer
               // spawns the next ship.
@@ -155,7 +155,7 @@ public class playerenter : MonoBehaviour
     void GameOverEvent()
     {
         // Reached only after the spare life is spent and the last spawned ship is gone.
-        if(temp.Length<=0&&pcount==0&&goplayer==true)
+        if(players.Length<=0&&pcount==0&&goplayer==true)
         {
             if(adCount == 1 && Singleton<ads>.instance.IsVideoAdAvailable())
             {

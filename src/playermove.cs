@@ -9,7 +9,7 @@ public class playermove : MonoBehaviour {
     Vector3 v3Offset;
 
     Ray ray;
-    Vector2 v3Pos;
+    Vector2 v2Pos;
     Plane plane;
     Vector2 pos;
 
@@ -39,13 +39,13 @@ public class playermove : MonoBehaviour {
             // The plane field is never set, so it is the default plane; dist is read whether or
             // not the ray hits it.
             plane.Raycast(ray, out dist);
-            v3Pos = ray.GetPoint(dist);
+            v2Pos = ray.GetPoint(dist);
             // Raises the target above the touch point so a finger does not hide the ship.
-            v3Pos.y += 1.6f;
-            TempVector2.x = (v3Pos.x - LastXpos) * 10;
-            TempVector2.y = (v3Pos.y - LastYpos) * 10;
+            v2Pos.y += 1.6f;
+            TempVector2.x = (v2Pos.x - LastXpos) * 10;
+            TempVector2.y = (v2Pos.y - LastYpos) * 10;
             // The ship goes to that raised point, so it follows the pointer whatever the frame rate.
-            pos = v3Pos;
+            pos = v2Pos;
 
             transform.position = pos;
         }
@@ -57,8 +57,8 @@ public class playermove : MonoBehaviour {
         if (Input.GetMouseButtonUp(0))
         {
             // The last pointer point becomes the origin for the next drag.
-            LastXpos = v3Pos.x;
-            LastYpos = v3Pos.y;
+            LastXpos = v2Pos.x;
+            LastYpos = v2Pos.y;
         }
         #endregion
     }

@@ -17,12 +17,12 @@ public class restart : MonoBehaviour
     public static bool pausego;
     private Renderer ren;
 	public static int maxcount;
-    Image set;
+    Image image;
     // Use this for initialization
     void Start()
     {
         ren = GetComponent<Renderer>();
-		set = GetComponent<Image>();
+		image = GetComponent<Image>();
 
         Time.timeScale = 1;
 
@@ -49,12 +49,12 @@ public class restart : MonoBehaviour
 
     public void down()
     {
-		set.sprite = spritedown;
+		image.sprite = spritedown;
     }
 
     public void press()
     {
-		set.sprite = spriteup;
+		image.sprite = spriteup;
 
 
         // Pauses only from normal speed, so the extra-life menu's 0.01 timeScale cannot be paused;
