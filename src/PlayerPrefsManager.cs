@@ -141,7 +141,7 @@ public static class PlayerPrefsManager
     {
         return PlayerPrefs.GetInt(Player_Count);
     }
-    public static void SetDailRewardCount(int value)
+    public static void SetDailyRewardsCount(int value)
     {
         PlayerPrefs.SetInt(Daily_Reward_Count, value);
     }

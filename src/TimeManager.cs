@@ -17,7 +17,7 @@ public class TimeManager : MonoBehaviour
             //If by any reason user just closed the ad or video is not available call it and assume that user has watched the video.
             if (increment) 
             {
-                PlayerPrefsManager.SetDailRewardCount(PlayerPrefsManager.GetDailyRewardsCount() + 1);
+                PlayerPrefsManager.SetDailyRewardsCount(PlayerPrefsManager.GetDailyRewardsCount() + 1);
             }
 
             //Setting the Current Date for first Time
@@ -38,7 +38,7 @@ public class TimeManager : MonoBehaviour
         if (timeSpan.Days >= 1)
         {
             PlayerPrefsManager.SetCurrentDate(DateTime.Now.ToString());
-            PlayerPrefsManager.SetDailRewardCount(increment ? 1 : 0);
+            PlayerPrefsManager.SetDailyRewardsCount(increment ? 1 : 0);
             return true;
         }
         else
