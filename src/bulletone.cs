@@ -77,8 +77,7 @@ public class bulletone : MonoBehaviour {
     {
         // Drops the last 7 characters, the length of "(Clone)", so "Shot(Clone)" becomes "Shot".
         // Names shorter than 7 characters throw.
-        string fromGameobject = gameObject.name.Substring(0, gameObject.name.Length - 7);
-        return fromGameobject;
+        return gameObject.name.Substring(0, gameObject.name.Length - 7);
     }
 
 }

@@ -49,8 +49,7 @@ public class buy : MonoBehaviour {
         {
             ren.material.color = Color.white;
             PlayerPrefs.SetFloat("points", 1);
-            float take = PlayerPrefs.GetFloat("point") - 10000;
-            PlayerPrefs.SetFloat("point", take);
+            PlayerPrefs.SetFloat("point", PlayerPrefs.GetFloat("point") - 10000);
 
         }
         else if(PlayerPrefs.GetFloat("point") < 10000)

@@ -15,7 +15,6 @@ public class circlemovement : MonoBehaviour {
         timer += Time.deltaTime;
         float x = Mathf.Cos(timer) * 4;
         float y = Mathf.Sin(timer) * 4;
-        float z = 0;
         // Radius-4 circle around the world origin. The timer is in radians, so one lap takes about
         // 2π ≈ 6.28 seconds.
         transform.position = new Vector2(x, y);

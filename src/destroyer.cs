@@ -234,8 +234,7 @@ public class Destroyer : MonoBehaviour {
     {
         // Drops the last 7 characters, the "(Clone)" that Instantiate appends, to get the pool
         // key. Example: "enemy1(Clone)" gives "enemy1". A name shorter than 7 characters throws.
-        string spawnString = gameObject.name.Substring(0, gameObject.name.Length - 7);
-        return spawnString;
+        return gameObject.name.Substring(0, gameObject.name.Length - 7);
     }
     IEnumerator enemy2bulit() {
         

@@ -30,7 +30,6 @@ public class enemyspawner10 : MonoBehaviour
     {
         yield return new WaitForSecondsRealtime(1f);
         num++;
-        float npos = 4.5f;
         // The opening wave is three pooled enemies at x = -3, 0 and 3, all placed in the same
         // frame.
         enemyPool.Instance.spawnFromPool("blueenemy", new Vector2(-3f, transform.position.y), transform.rotation);

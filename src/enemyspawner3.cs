@@ -32,7 +32,6 @@ public class enemyspawner3 : MonoBehaviour {
     {
         yield return new WaitForSecondsRealtime(1f);
         num++;
-        float npos = 4.5f;       
         for (int i = 0; i < 8; i++)
         {
             Instantiate(enemy1[0], new Vector2(0, transform.position.y), transform.rotation);

@@ -29,7 +29,6 @@ public class enemyspawner4 : MonoBehaviour {
     {
         yield return new WaitForSecondsRealtime(1f);
         num++;
-        float npos = 4.5f;
 
 
 

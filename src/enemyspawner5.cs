@@ -29,7 +29,6 @@ public class enemyspawner5 : MonoBehaviour {
     {
         yield return new WaitForSecondsRealtime(1f);
         num++;
-        float npos = 4.5f;
         enemyPool.Instance.spawnFromPool("red enemy", new Vector2(-3 , transform.position.y), transform.rotation);
         enemyPool.Instance.spawnFromPool("red enemy", new Vector2(3 , transform.position.y), transform.rotation);
         firstwave = false;

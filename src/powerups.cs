@@ -28,7 +28,7 @@ public class powerups : MonoBehaviour {
         nextPowerUpSpawn = runningTime + 20;
         nextAsteroidSpawn = runningTime + 4;
         // The integer overload of Random.Range excludes the upper bound, giving 11 to 29.
-        randomNumberSheild = UnityEngine.Random.Range(11,30);
+        randomNumberSheild = Random.Range(11,30);
     }
 	
 	// Update is called once per frame
@@ -45,8 +45,7 @@ public class powerups : MonoBehaviour {
             hasSheildSpawned = true;
 
             // Integer Random.Range with a higher first bound; x lands between -3 and 4.
-            Vector3 y = new Vector3(Random.Range(4, -4), transform.position.y, 0);
-            Instantiate(sheildpower, y, Quaternion.identity);
+            Instantiate(sheildpower, new Vector3(Random.Range(4, -4), transform.position.y, 0), Quaternion.identity);
         }
     }
     public void SpawnSpecialAbility()
@@ -54,8 +53,7 @@ public class powerups : MonoBehaviour {
         if(runningTime>= 60 && !hasSpecialPowerSpawned)
         {
             hasSpecialPowerSpawned = true;
-            Vector3 x = new Vector3(Random.Range(4, -4), transform.position.y, 0);
-            Instantiate(incbulletpowerup, x, Quaternion.identity);
+            Instantiate(incbulletpowerup, new Vector3(Random.Range(4, -4), transform.position.y, 0), Quaternion.identity);
         }
     }
     public void SpawnPowerUps()
@@ -64,8 +62,7 @@ public class powerups : MonoBehaviour {
         {
             // One every 20 s: 20, 40, 60, 80 s.
             nextPowerUpSpawn = nextPowerUpSpawn + 20;
-            Vector3 y = new Vector3(Random.Range(4, -4), transform.position.y, 0);
-            Instantiate(bulletpower, y, Quaternion.identity);
+            Instantiate(bulletpower, new Vector3(Random.Range(4, -4), transform.position.y, 0), Quaternion.identity);
         }
     }
     public void SpawnAsteroids()
@@ -74,8 +71,7 @@ public class powerups : MonoBehaviour {
         {
             // Asteroids repeat the same way, one every 4 s.
             nextAsteroidSpawn = nextAsteroidSpawn + 4;
-            Vector3 x = new Vector3(Random.Range(4, -4), 11, 0);
-            Instantiate(asteroids, x, Quaternion.identity);
+            Instantiate(asteroids, new Vector3(Random.Range(4, -4), 11, 0), Quaternion.identity);
         }
     }
     public void SpawnAllObjects()
